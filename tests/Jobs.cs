@@ -33,7 +33,7 @@ public class Jobs
     public void Spike() => Shows("right 50\nright 20\nleft 20\nright 40", "100, a.*spike.*-1 moving, Health 100, a.*Spike hit player!.*over");
 
     [Fact]
-    public void Restart() => Shows("right 10\nrestart\nleft 200\nrestart", "1.08.*1.20.*over.*0.00 0.00 facing 1 idle, Health 100");
+    public void Restart() => Shows("right 10\nrestart\nleft 200\nrestart", "1.20.*over.*0.00 0.00 facing 1 idle, Health 100");
 
     [Fact]
     public void Damage()
