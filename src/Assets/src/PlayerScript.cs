@@ -35,7 +35,7 @@ public class PlayerScript : MonoBehaviour
     void Update()
     {
         direction = Input.GetAxisRaw("Horizontal");
-        isMoving = (direction == 0) ? false : true;
+        isMoving = direction != 0;
 
         if (isMoving && spriteRenderer.sprite != movingSprite && isAlive)
         {
