@@ -27,14 +27,12 @@ public class LogicScript : MonoBehaviour
     void LateUpdate()
     {
         float playerPosDif = player.transform.position.x - cam.transform.position.x;
-        bool isMoving = player.isMoving;
-        float direction = player.direction;
 
         if (playerPosDif <= -5.8f || playerPosDif >= 5.8f)
         {
-            if (isMoving)
+            if (player.isMoving)
             {
-                cam.transform.position = new Vector3(cam.transform.position.x + cameraSpeed * direction * Time.deltaTime, cam.transform.position.y, cam.transform.position.z);
+                cam.transform.position = new Vector3(cam.transform.position.x + cameraSpeed * player.direction * Time.deltaTime, cam.transform.position.y, cam.transform.position.z);
             }
         }
 
