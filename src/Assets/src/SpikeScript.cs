@@ -21,7 +21,7 @@ public class SpikeScript : MonoBehaviour
     {
         if (Vector2.Distance(transform.position, player.transform.position) <= 3.3f)
         {
-            if (spikeCollider.enabled == false)
+            if (!spikeCollider.enabled)
             {
                 spikeCollider.enabled = true;
                 spriteRenderer.enabled = true;
@@ -30,7 +30,7 @@ public class SpikeScript : MonoBehaviour
         }
         else
         {
-            if (spikeCollider.enabled == true)
+            if (spikeCollider.enabled)
             {
                 spikeCollider.enabled = false;
                 spriteRenderer.enabled = false;
